@@ -1,0 +1,52 @@
+using System;
+using Jalnora.Common.Properties;
+using Jalnora.Genexus.Common.Resolvers;
+using Jalnora.GXplorer.Common.Parts;
+
+namespace GeneXus.uc.QueryViewer.Resolvers
+{
+	/// <summary>
+	/// Shown for Chart or Default types in UserMode "1" unless the query is external.
+	/// </summary>
+	internal class XAxisIntersectionAtZeroResolver : ResolverBase, IVisibleResolver, IResolver, IDefaultResolver
+	{
+		public bool IsVisible(IPropertyBag properties)
+		{
+			if (base.CompareFromContext(properties, "UserMode", "1") == 0)
+			{
+				if (ResolverHelper.IsExternalQuery(properties))
+				{
+					return false;
+				}
+				string propertyValue = ResolverHelper.GetPropertyValue<string>(properties, "Type");
+				return propertyValue.ToString().ToLower() == "chart" || propertyValue.ToString().ToLower() == "default";
+			}
+			return true;
+		}
+
+		public string[] GetDependencies()
+		{
+			return ResolverHelper.GetDependencies(new string[3]
+			{
+				"Object",
+				"Type",
+				"IsExternalQuery"
+			});
+		}
+
+		public bool GetDefaultValue(IPropertyBag properties, out object value)
+		{
+			QueryOutputFormat defaultOutputFormat = ResolverHelper.GetDefaultOutputFormat(properties);
+			if (defaultOutputFormat != null)
+			{
+				value = defaultOutputFormat.XAxisIntersectionAtZero;
+			}
+			else
+			{
+				// Defaults to false when no query output format resolves.
+				value = false;
+			}
+			return true;
+		}
+	}
+}

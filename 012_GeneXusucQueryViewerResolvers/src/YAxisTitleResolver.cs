@@ -1,0 +1,52 @@
+using System;
+using Jalnora.Common.Properties;
+using Jalnora.Genexus.Common.Resolvers;
+using Jalnora.GXplorer.Common.Parts;
+
+namespace GeneXus.uc.QueryViewer.Resolvers
+{
+	/// <summary>
+	/// Y axis title is shown for Chart or Default types unless the query is external.
+	/// </summary>
+	internal class YAxisTitleResolver : ResolverBase, IVisibleResolver, IResolver, IDefaultResolver
+	{
+		public bool IsVisible(IPropertyBag properties)
+		{
+			if (base.CompareFromContext(properties, "UserMode", "1") == 0)
+			{
+				if (ResolverHelper.IsExternalQuery(properties))
+				{
+					return false;
+				}
+				string propertyValue = ResolverHelper.GetPropertyValue<string>(properties, "Type");
+				return propertyValue.ToString().ToLower() == "chart" || propertyValue.ToString().ToLower() == "default";
+			}
+			return true;
+		}
+
+		public bool GetDefaultValue(IPropertyBag properties, out object value)
+		{
+			QueryOutputFormat defaultOutputFormat = ResolverHelper.GetDefaultOutputFormat(properties);
+			if (defaultOutputFormat != null)
+			{
+				value = defaultOutputFormat.YAxisTitle;
+			}
+			else
+			{
+				// An empty title is used when no query output format resolves.
+				value = "";
+			}
+			return true;
+		}
+
+		public string[] GetDependencies()
+		{
+			return ResolverHelper.GetDependencies(new string[3]
+			{
+				"Object",
+				"Type",
+				"IsExternalQuery"
+			});
+		}
+	}
+}
