@@ -15,7 +15,7 @@ namespace Jalnora.UserControls.SDMaps.PropertiesResolvers
 
 		public override string[] GetDependencies()
 		{
-            return CustomCenterResolver.AddParentDependency(base.GetDependencies());
+            return ZoomRadiusResolver.AddParentDependency(base.GetDependencies());
 		}
 
 		public bool IsApplicable(IPropertyBag properties)

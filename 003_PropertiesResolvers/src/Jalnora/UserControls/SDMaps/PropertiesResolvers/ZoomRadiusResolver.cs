@@ -36,7 +36,7 @@ namespace Jalnora.UserControls.SDMaps.PropertiesResolvers
 
         internal static string[] AddParentDependency(string[] dependencies)
         {
-            return new List<string>(dependencies) { "SD Maps_InitialZoom" }.ToArray();
+            return new List<string>(dependencies) { "SD Maps_InitialZoomBehavior" }.ToArray();
         }
 
 		public bool IsApplicable(IPropertyBag properties)
