@@ -7,6 +7,7 @@ using Jalnora.Genexus.Common;
 using Jalnora.Udm.Framework;
 using System.Collections;
 using System.Collections.Specialized;
+using System.Text.RegularExpressions;
 using Jalnora.Genexus.Common.Parts.WebForm;
 using Jalnora.Genexus.Common.Parts;
 using Jalnora.Architecture.Common.Services;
@@ -120,11 +121,11 @@ namespace Jalnora.GXplorer.UserControls.QueryViewer.Conversion
             str2 = str2.Replace(".QueryType", ".ObjectType");
             str2 = str2.Replace(".ApplyToFileOrColumn", ".ApplyToRowOrColumn");
             // This runs after QueryType has been renamed to ObjectType, so references written with
-            // either old or new names end up commented out.
+            // either old or new names end up commented out; those already commented stay as they are.
             foreach (string controlname in controlnamelist)
             {
-                str2 = str2.Replace(controlname + ".ObjectType", "//" + controlname + ".ObjectType");
-                str2 = str2.Replace(controlname + ".SdtOutput", "//" + controlname + ".SdtOutput");
+                str2 = Regex.Replace(str2, "(?<!//)" + Regex.Escape(controlname + ".ObjectType"), "//" + controlname + ".ObjectType");
+                str2 = Regex.Replace(str2, "(?<!//)" + Regex.Escape(controlname + ".SdtOutput"), "//" + controlname + ".SdtOutput");
 
             }
             
