@@ -120,6 +120,7 @@ namespace Jalnora.Architecture.Common.Objects
 		}
 	}
 
+	[Guid("6c1f4e0a-2f7d-4a8e-b1f3-0d9a7e5c3b21")]
 	public class KBObject : Entity
 	{
 		protected readonly JObject json;

@@ -66,6 +66,7 @@ namespace Jalnora.GXplorer.Common.Parts
 
 namespace Jalnora.GXplorer.Common.Objects
 {
+	[Guid("e2b7c9d4-5a6f-4c1e-8d3b-7f9a0c2e4b68")]
 	public class QueryObject : KBObject
 	{
 		internal QueryObject(KBModel model, JObject json) : base(model, json)
@@ -85,6 +86,7 @@ namespace Jalnora.GXplorer.Common.Objects
 
 namespace Jalnora.Genexus.Common.Objects.Themes
 {
+	[Guid("a4d8f2c6-9b1e-4f7a-a3c5-1e6b8d0f2a94")]
 	public class Theme : KBObject
 	{
 		private readonly List<ThemeStyle> styles;
@@ -187,6 +189,7 @@ namespace Jalnora.Packages.Patterns.Objects
 		public PatternInstanceElement RootElement { get; set; }
 	}
 
+	[Guid("c7e1a3b5-8d2f-4e6c-9a0b-3f5d7e9c1a26")]
 	public class PatternInstance : KBObject
 	{
 		internal PatternInstance(KBModel model, JObject json) : base(model, json)

@@ -76,6 +76,7 @@ namespace Jalnora.Genexus.Common.Objects
 		public Entity ItemEntity { get; private set; }
 	}
 
+	[Guid("d9f3b5e7-1c4a-4b8e-b2d6-5a7c9e1f3b48")]
 	public class WebPanel : KBObject
 	{
 		internal WebPanel(KBModel model, JObject json) : base(model, json)
