@@ -2,7 +2,6 @@
 // knowledge manager that imports an export file into the model.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Jalnora.Architecture.Common.Objects;
 using Jalnora.Architecture.Common.Services;
 using Jalnora.Common.Framework.Commands;

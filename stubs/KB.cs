@@ -2,7 +2,6 @@
 // the README): queries, themes, dashboard pattern instances, SDTs, web panels and model properties.
 // Saving an object writes it back into that file.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

@@ -1,16 +1,10 @@
 // Stand-in for the IDE's object types, as the KB stand-in reads them from its file: queries and their
 // default output format, themes and their styles, dashboard pattern instances, SDTs and web panels.
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Runtime.InteropServices;
 using Jalnora.Architecture.Common.Objects;
 using Jalnora.Common.Properties;
-using Jalnora.Genexus.Common;
-using Jalnora.Genexus.Common.CustomTypes;
-using Jalnora.Genexus.Common.Parts;
-using Jalnora.Genexus.Common.Parts.WebForm;
 using Jalnora.GXplorer.Common.Parts;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
@@ -119,7 +113,7 @@ namespace Jalnora.Genexus.Common.Objects.Themes
 	{
 		private readonly Dictionary<string, object> defaults = new Dictionary<string, object>();
 
-		public ThemeStyle(Theme part, string name)
+		private ThemeStyle(Theme part, string name)
 		{
 			Part = part;
 			Name = name;
@@ -146,7 +140,7 @@ namespace Jalnora.Genexus.Common.Objects.Themes
 			return list;
 		}
 
-		public void Define(string name, object defaultValue)
+		private void Define(string name, object defaultValue)
 		{
 			defaults[name] = defaultValue;
 		}
