@@ -121,7 +121,7 @@ public static class Program
 		model = kb == null ? null : KBModel.Open(kb);
 		PropertyManager bag = new PropertyManager();
 		if (model != null)
-			bag.SetPropertyValue("Model");
+			bag.SetPropertyValue("Model", model);
 		foreach (string pair in args)
 		{
 			int equals = pair.IndexOf('=');
