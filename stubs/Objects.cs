@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using Jalnora.Architecture.Common.Objects;
 using Jalnora.Common.Properties;
 using Jalnora.GXplorer.Common.Parts;
-using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 
 namespace Jalnora.GXplorer.Common.Parts
@@ -65,8 +64,7 @@ namespace Jalnora.GXplorer.Common.Objects
 	{
 		internal QueryObject(KBModel model, JObject json) : base(model, json)
 		{
-			JToken format = json["outputFormat"] ?? new JObject();
-			QueryStructurePart = new QueryStructurePart { DefaultOutputFormat = format.ToObject<QueryOutputFormat>(Newtonsoft.Json.JsonSerializer.Create(new Newtonsoft.Json.JsonSerializerSettings { Converters = { new StringEnumConverter() } })) };
+			QueryStructurePart = new QueryStructurePart { DefaultOutputFormat = (json["outputFormat"] ?? new JObject()).ToObject<QueryOutputFormat>() };
 		}
 
 		public QueryStructurePart QueryStructurePart { get; private set; }
