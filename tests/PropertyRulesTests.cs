@@ -89,6 +89,8 @@ public class PropertyRulesTests
 		Assert.False(imageField.IsVisible(Bag()));
 		Assert.False(imageField.IsVisible(Bag("SD ImageMap_ImageAtt", AttributeVariableReference.NONE)));
 		Assert.True(imageField.IsVisible(Bag("SD ImageMap_ImageAtt", "Photo")));
+		Assert.False(factory.GetVisibleResolver("RotationField").IsVisible(Bag("SD ImageMap_ImageAtt", "Photo")));
+		Assert.True(factory.GetVisibleResolver("RotationField").IsVisible(Bag("SD ImageMap_RotationAtt", "Angle")));
 	}
 
 	[Fact]

@@ -30,9 +30,7 @@ namespace Jalnora.UserControls.SDImageMap.PropertiesResolvers
 			AddResolver("HeightAtt", new GenericAttributeOfGridResolver(true));
 			AddResolver("HeightField", new GenericFieldResolver("SD ImageMap_HeightAtt", true));
 			AddResolver("RotationAtt", new GenericAttributeOfGridResolver(true));
-			// The key must match the property name exactly as spelled here, because resolvers are
-			// registered under this string.
-			AddResolver("RotationtField", new GenericFieldResolver("SD ImageMap_RotationAtt", true));
+			AddResolver("RotationField", new GenericFieldResolver("SD ImageMap_RotationAtt", true));
 		}
 	}
 
