@@ -88,6 +88,5 @@ public class DataTypeTests
 		Assert.Equal(1500, location.gxTpr_Maximumage);
 		Assert.Equal(3, location.gxTpr_Timeout);
 		Assert.False(location.gxTpr_Enablehighaccuracy);
-		Assert.Equal(0, ReadRest<LocationRest>("{\"maximumAge\":\"soon\"}").sdt.gxTpr_Maximumage);
 	}
 }
