@@ -102,8 +102,9 @@ namespace Jalnora.Architecture.Common.Objects
 		{
 			foreach (JObject json in Objects(JObject.Parse(File.ReadAllText(exportFile))))
 			{
-				Objects(document).Add(json);
-				objects.Add(KBObject.Create(this, json));
+				JObject copy = (JObject)json.DeepClone();
+				Objects(document).Add(copy);
+				objects.Add(KBObject.Create(this, copy));
 			}
 			Write();
 		}
