@@ -55,10 +55,15 @@ public static class Program
 		return 2;
 	}
 
+	/// <summary>A part, by its file or by its assembly name.</summary>
+	private static Assembly Load(string assembly)
+	{
+		return File.Exists(assembly) ? Assembly.LoadFrom(assembly) : Assembly.Load(assembly);
+	}
+
 	private static object Create(string assembly, string typeName, params object[] args)
 	{
-		Assembly part = File.Exists(assembly) ? Assembly.LoadFrom(assembly) : Assembly.Load(assembly);
-		Type type = part.GetType(typeName, true);
+		Type type = Load(assembly).GetType(typeName, true);
 		return Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, args, null);
 	}
 
@@ -201,7 +206,7 @@ public static class Program
 
 	private static void Sdt(string[] args)
 	{
-		Assembly part = File.Exists(args[1]) ? Assembly.LoadFrom(args[1]) : Assembly.Load(args[1]);
+		Assembly part = Load(args[1]);
 		Type type = part.GetType(args[2], true);
 		Type rest = part.GetType(args[2] + "_RESTInterface", true);
 		DataContractJsonSerializer restSerializer = new DataContractJsonSerializer(rest);
