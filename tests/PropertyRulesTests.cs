@@ -40,6 +40,7 @@ public class PropertyRulesTests
 		Assert.False(categoryField.IsValid(Bag("SD Charts_ChartType", "Pie"), ""));
 		Assert.True(categoryField.IsValid(Bag("SD Charts_ChartType", "Pie"), "Name"));
 		Assert.True(categoryField.IsValid(Bag("SD Charts_ChartType", "Timeline"), ""));
+		Assert.True(categoryField.IsValid(Bag(), ""));
 	}
 
 	[Fact]

@@ -53,9 +53,8 @@ namespace Jalnora.UserControls.SDCharts.PropertiesResolvers
 
     public bool IsValid(IPropertyBag propertyBag, object value)
     {
-			// Unlike IsVisible, this throws when no chart type is set, because ToLower is called
-			// on the value directly.
-			string widget = propertyBag.GetPropertyValue<string>("SD Charts_ChartType").ToLower();
+			// With no chart type set, the field is checked as on a timeline.
+			string widget = propertyBag.GetPropertyValue<string>("SD Charts_ChartType")?.ToLower();
 			bool isApplied = true;
       bool valid = my_fieldresolver.IsValid(propertyBag, value);
       // Validation only counts for fields that belong to the current chart type; any other field
