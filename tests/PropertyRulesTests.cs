@@ -60,6 +60,13 @@ public class PropertyRulesTests
 	}
 
 	[Fact]
+	public void MapCenterAndZoomRadiusAttributesMayStayEmpty()
+	{
+		Assert.True(maps.GetValidResolver("CenterAtt").IsValid(Bag("SD Maps_Center", "Custom"), AttributeVariableReference.NONE));
+		Assert.True(maps.GetValidResolver("ZoomRadiusAtt").IsValid(Bag("SD Maps_InitialZoomBehavior", "Radius"), null));
+	}
+
+	[Fact]
 	public void MapLayerFlagsGateTheirProperties()
 	{
 		PropertyManager layersOn = Bag("SD Maps_DirectionsLayer", "true", "SD Maps_SelectionLayer", true, "SD Maps_AnimationsLayer", "True");

@@ -17,7 +17,7 @@ namespace Jalnora.UserControls.SDMaps.PropertiesResolvers
         /// Initializes a new instance of the <see cref="CustomCenterResolver"/> class.
         /// </summary>
         public CustomCenterResolver()
-            : base(true)
+            : this(true)
         { }
 
         /// <summary>

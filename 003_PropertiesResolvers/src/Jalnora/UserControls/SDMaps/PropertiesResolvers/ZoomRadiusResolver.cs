@@ -17,7 +17,7 @@ namespace Jalnora.UserControls.SDMaps.PropertiesResolvers
         /// Initializes a new instance of the <see cref="ZoomRadiusResolver"/> class.
         /// </summary>
         public ZoomRadiusResolver()
-            : base(true)
+            : this(true)
         { }
 
         /// <summary>
