@@ -46,6 +46,21 @@ public class ImageResizeTests
 	}
 
 	[Fact]
+	public void AnIndexedColourImageIsSavedUnchangedWhereNoResizeIsAsked()
+	{
+		string source = Path.GetTempFileName();
+		using (Bitmap image = new Bitmap(40, 20))
+			image.Save(source, ImageFormat.Gif);
+		string destination = Path.GetTempFileName();
+		Assert.Equal("", GxImgResize.Compactar(source, destination));
+		Assert.Equal("", GxImgResize.SalvarResize(source, destination, 0, 0));
+		Assert.Equal("", GxImgResize.SalvarResizeMax(source, destination, 10, 10));
+		Assert.Equal("", GxImgResize.SalvarResizeMin(source, destination, 80, 80));
+		using (Image image = System.Drawing.Image.FromFile(destination))
+			Assert.Equal(new Size(40, 20), image.Size);
+	}
+
+	[Fact]
 	public void AMissingSourceGivesAFailure()
 	{
 		string missing = Path.Combine(Path.GetTempPath(), "missing-image.png");

@@ -15,19 +15,25 @@ public class GxImgResize
 	{
 		try
 		{
-			System.Drawing.Image original = System.Drawing.Image.FromFile(pDiretorioImagemOrigem);
+			using System.Drawing.Image original = System.Drawing.Image.FromFile(pDiretorioImagemOrigem);
 			int width = 0;
 			int height = 0;
 			
 			System.Drawing.Image resizedImage = original;
 
-			System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(resizedImage);
+			// A Graphics cannot be made on an indexed-colour image, such as a GIF's.
+			if ((original.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) == 0)
+			{
+				System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(resizedImage);
 
-			System.Drawing.Brush b = new System.Drawing.SolidBrush(System.Drawing.Color.White);
+				System.Drawing.Brush b = new System.Drawing.SolidBrush(System.Drawing.Color.White);
 
-			g.FillRectangle(b, 0, 0, width, height);
+				g.FillRectangle(b, 0, 0, width, height);
 
-			g.DrawImage(original, 0, 0, width, height);
+				g.DrawImage(original, 0, 0, width, height);
+				g.Dispose();
+				b.Dispose();
+			}
 			try
 			{
 				resizedImage.Save(pDiretorioImagemDestino, original.RawFormat);
@@ -57,7 +63,7 @@ public class GxImgResize
 	{
 		try
 		{
-			System.Drawing.Image original = System.Drawing.Image.FromFile(pDiretorioImagemOrigem);
+			using System.Drawing.Image original = System.Drawing.Image.FromFile(pDiretorioImagemOrigem);
 			int width = 0;
 			int height = 0;
 			
@@ -124,6 +130,8 @@ public class GxImgResize
 				g.FillRectangle(b, 0, 0, width, height);
 	
 				g.DrawImage(original, 0, 0, width, height);
+				g.Dispose();
+				b.Dispose();
 	
 				try
 				{
@@ -135,6 +143,7 @@ public class GxImgResize
 				{
 					// A save failure returns "1|" plus the exception text, without the generic
 					// processing message added by the outer catch.
+					resizedImage.Dispose();
 					return "1|" + ex.ToString();
 				}
 				
@@ -150,15 +159,21 @@ public class GxImgResize
 				
 				System.Drawing.Image resizedImage = original;
 	
-				System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(resizedImage);
+				// A Graphics cannot be made on an indexed-colour image, such as a GIF's.
+				if ((original.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) == 0)
+				{
+					System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(resizedImage);
 	
-				System.Drawing.Brush b = new System.Drawing.SolidBrush(System.Drawing.Color.White);
+					System.Drawing.Brush b = new System.Drawing.SolidBrush(System.Drawing.Color.White);
 	
-				// width and height are still 0 here, so the fill and the draw cover an empty area
-				// and the saved pixels are those that were loaded.
-				g.FillRectangle(b, 0, 0, width, height);
+					// width and height are still 0 here, so the fill and the draw cover an empty area
+					// and the saved pixels are those that were loaded.
+					g.FillRectangle(b, 0, 0, width, height);
 	
-				g.DrawImage(original, 0, 0, width, height);
+					g.DrawImage(original, 0, 0, width, height);
+					g.Dispose();
+					b.Dispose();
+				}
 				try
 				{
 					resizedImage.Save(pDiretorioImagemDestino, original.RawFormat);
@@ -192,7 +207,7 @@ public class GxImgResize
 	{
 		try
 		{
-			System.Drawing.Image original = System.Drawing.Image.FromFile(pDiretorioImagemOrigem);
+			using System.Drawing.Image original = System.Drawing.Image.FromFile(pDiretorioImagemOrigem);
 			int width = 0;
 			int height = 0;
 			
@@ -245,6 +260,8 @@ public class GxImgResize
 				g.FillRectangle(b, 0, 0, width, height);
 	
 				g.DrawImage(original, 0, 0, width, height);
+				g.Dispose();
+				b.Dispose();
 	
 				try
 				{
@@ -252,6 +269,7 @@ public class GxImgResize
 				}
 				catch (Exception ex)
 				{
+					resizedImage.Dispose();
 					return "1|" + ex.ToString();
 				}
 				
@@ -267,13 +285,19 @@ public class GxImgResize
 				
 				System.Drawing.Image resizedImage = original;
 	
-				System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(resizedImage);
+				// A Graphics cannot be made on an indexed-colour image, such as a GIF's.
+				if ((original.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) == 0)
+				{
+					System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(resizedImage);
 	
-				System.Drawing.Brush b = new System.Drawing.SolidBrush(System.Drawing.Color.White);
+					System.Drawing.Brush b = new System.Drawing.SolidBrush(System.Drawing.Color.White);
 	
-				g.FillRectangle(b, 0, 0, width, height);
+					g.FillRectangle(b, 0, 0, width, height);
 	
-				g.DrawImage(original, 0, 0, width, height);
+					g.DrawImage(original, 0, 0, width, height);
+					g.Dispose();
+					b.Dispose();
+				}
 				try
 				{
 					resizedImage.Save(pDiretorioImagemDestino, original.RawFormat);
@@ -305,7 +329,7 @@ public class GxImgResize
 	{
 		try
 		{
-			System.Drawing.Image original = System.Drawing.Image.FromFile(pDiretorioImagemOrigem);
+			using System.Drawing.Image original = System.Drawing.Image.FromFile(pDiretorioImagemOrigem);
 			int width = 0;
 			int height = 0;
 			
@@ -358,6 +382,8 @@ public class GxImgResize
 				g.FillRectangle(b, 0, 0, width, height);
 	
 				g.DrawImage(original, 0, 0, width, height);
+				g.Dispose();
+				b.Dispose();
 	
 				try
 				{
@@ -365,6 +391,7 @@ public class GxImgResize
 				}
 				catch (Exception ex)
 				{
+					resizedImage.Dispose();
 					return "1|" + ex.ToString();
 				}
 				
@@ -380,13 +407,19 @@ public class GxImgResize
 				
 				System.Drawing.Image resizedImage = original;
 	
-				System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(resizedImage);
+				// A Graphics cannot be made on an indexed-colour image, such as a GIF's.
+				if ((original.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) == 0)
+				{
+					System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(resizedImage);
 	
-				System.Drawing.Brush b = new System.Drawing.SolidBrush(System.Drawing.Color.White);
+					System.Drawing.Brush b = new System.Drawing.SolidBrush(System.Drawing.Color.White);
 	
-				g.FillRectangle(b, 0, 0, width, height);
+					g.FillRectangle(b, 0, 0, width, height);
 	
-				g.DrawImage(original, 0, 0, width, height);
+					g.DrawImage(original, 0, 0, width, height);
+					g.Dispose();
+					b.Dispose();
+				}
 				try
 				{
 					resizedImage.Save(pDiretorioImagemDestino, original.RawFormat);
