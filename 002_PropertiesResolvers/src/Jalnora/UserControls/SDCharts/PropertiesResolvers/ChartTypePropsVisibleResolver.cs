@@ -28,10 +28,10 @@ namespace Jalnora.UserControls.SDCharts.PropertiesResolvers
 		/// </summary>
 		public bool IsVisible(IPropertyBag properties)
 		{
-			string widget = properties.GetPropertyValue<string>("SD Charts_ChartType");
+			string chartType = properties.GetPropertyValue<string>("SD Charts_ChartType");
 			// The match ignores case, so "Pie" and "PIE" count as a pie chart.
-			if (widget != null)
-				return widget.Equals(_isPieChart ? "pie" : "timeline", StringComparison.OrdinalIgnoreCase);
+			if (chartType != null)
+				return chartType.Equals(_isPieChart ? "pie" : "timeline", StringComparison.OrdinalIgnoreCase);
 			else
 				return true;
 		}

@@ -12,21 +12,21 @@ namespace Jalnora.UserControls.SDCharts.PropertiesResolvers
   /// </summary>
   internal class GenericChartFieldVisibleResolver : IVisibleResolver, IValidResolver
   {
-    ChartTypePropsVisibleResolver my_chartresolver;
-    GenericFieldResolver my_fieldresolver;
+    ChartTypePropsVisibleResolver chartResolver;
+    GenericFieldResolver fieldResolver;
     string attributePropertyName;
 
     public GenericChartFieldVisibleResolver(string attributePropertyName, bool canBeEmpty, bool isPieChart)
     {
-      my_chartresolver = new ChartTypePropsVisibleResolver(isPieChart);
-      my_fieldresolver = new GenericFieldResolver(attributePropertyName, canBeEmpty);
+      chartResolver = new ChartTypePropsVisibleResolver(isPieChart);
+      fieldResolver = new GenericFieldResolver(attributePropertyName, canBeEmpty);
       this.attributePropertyName = attributePropertyName;
     }
 
     public string[] GetDependencies()
     {
-			string[] depGenericField = my_fieldresolver.GetDependencies();
-		  string[] depVisibleField = my_chartresolver.GetDependencies();
+			string[] depGenericField = fieldResolver.GetDependencies();
+		  string[] depVisibleField = chartResolver.GetDependencies();
 
 			List<string> depFields = new List<string>();
 			depFields.AddRange(depGenericField);
@@ -48,19 +48,19 @@ namespace Jalnora.UserControls.SDCharts.PropertiesResolvers
 
     public bool IsVisible(IPropertyBag properties)
     {
-      return my_chartresolver.IsVisible(properties) && my_fieldresolver.IsVisible(properties);
+      return chartResolver.IsVisible(properties) && fieldResolver.IsVisible(properties);
     }
 
     public bool IsValid(IPropertyBag propertyBag, object value)
     {
 			// With no chart type set, the field is checked as on a timeline.
-			string widget = propertyBag.GetPropertyValue<string>("SD Charts_ChartType")?.ToLower();
+			string chartType = propertyBag.GetPropertyValue<string>("SD Charts_ChartType")?.ToLower();
 			bool isApplied = true;
-      bool valid = my_fieldresolver.IsValid(propertyBag, value);
+      bool valid = fieldResolver.IsValid(propertyBag, value);
       // Validation only counts for fields that belong to the current chart type; any other field
       // always passes. For example, on a timeline chart a CategoryField error is ignored, while
       // TimeField is checked.
-      if (widget == "pie")
+      if (chartType == "pie")
       {
         isApplied = this.attributePropertyName == "SD Charts_CategoryAttribute" ||
                     this.attributePropertyName == "SD Charts_ValueAttribute" ||
