@@ -32,7 +32,6 @@ namespace Jalnora.GXplorer.UserControls.QueryViewer.Conversion
             string queryparameter_sdt_guid = "";
             string queryviewerparameter_SDT_GUID = "";
             IKBModelObjects<WebPanel> webpanelobjects = UIServices.KB.CurrentModel.GetObjects<WebPanel>();
-            var service = Services.TryGetService<IKnowledgeManagerService>();
 
             UIServices.ToolWindows.FocusToolWindow(ToolWindowsGuid.Output);
 

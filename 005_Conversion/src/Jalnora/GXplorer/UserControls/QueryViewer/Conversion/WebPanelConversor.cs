@@ -30,7 +30,7 @@ namespace Jalnora.GXplorer.UserControls.QueryViewer.Conversion
     /// </summary>
     internal class WebPanelConversor
     {
-        private WebPanel my_webpanel;
+        private WebPanel m_webpanel;
         private bool m_existbothsdts;
         private string m_queryparameters_sdt_guid = "";
         private string m_queryviewerparameters_SDT_GUID = "";
@@ -39,7 +39,7 @@ namespace Jalnora.GXplorer.UserControls.QueryViewer.Conversion
 
         public WebPanelConversor(WebPanel webpanel, bool existboth, string queryparameters_sdt_guid, string queryviewerparameters_SDT_GUID, string queryparameter_sdt_guid, string queryviewerparameter_SDT_GUID)
         {
-            my_webpanel = webpanel;
+            m_webpanel = webpanel;
             m_existbothsdts = existboth;
             m_queryparameter_sdt_guid = queryparameter_sdt_guid;
             m_queryparameters_sdt_guid = queryparameters_sdt_guid;
@@ -114,7 +114,7 @@ namespace Jalnora.GXplorer.UserControls.QueryViewer.Conversion
         /// </summary>
         private void ConvertEventsCode(List<string> controlnamelist)
         {
-            string str = ((SourcePart)(this.my_webpanel.Events)).Source;
+            string str = ((SourcePart)(this.m_webpanel.Events)).Source;
             string str2 = str;
             str2 = str2.Replace(".QueryName", ".ObjectName");
             str2 = str2.Replace(".QueryId", ".ObjectId");            
@@ -135,8 +135,8 @@ namespace Jalnora.GXplorer.UserControls.QueryViewer.Conversion
             {
                 return;
             }
-            ((SourcePart)(this.my_webpanel.Events)).Source = str2;
-            ((Entity)(this.my_webpanel.Events)).Mode = Jalnora.Common.Mode.Update;
+            ((SourcePart)(this.m_webpanel.Events)).Source = str2;
+            ((Entity)(this.m_webpanel.Events)).Mode = Jalnora.Common.Mode.Update;
         }
 
         private void ConvertVariables()
@@ -147,7 +147,7 @@ namespace Jalnora.GXplorer.UserControls.QueryViewer.Conversion
             // is also empty would match.
             if (m_existbothsdts)
             {
-                foreach (Variable myvariable in my_webpanel.Variables.Variables)
+                foreach (Variable myvariable in m_webpanel.Variables.Variables)
                 {
                     if (myvariable.Type == KBDataType.Structure)
                     {
@@ -172,7 +172,7 @@ namespace Jalnora.GXplorer.UserControls.QueryViewer.Conversion
                 }
                 if (myvariableconvert)
                 {
-                    ((Entity)my_webpanel.Variables).Mode = Jalnora.Common.Mode.Update;
+                    ((Entity)m_webpanel.Variables).Mode = Jalnora.Common.Mode.Update;
                 }
             }
 
@@ -221,7 +221,7 @@ namespace Jalnora.GXplorer.UserControls.QueryViewer.Conversion
            if (control)
            {
                tag.SetProperties((IDictionary)ordictionary);
-               ((Entity)this.my_webpanel.WebForm).Mode = Jalnora.Common.Mode.Update;
+               ((Entity)this.m_webpanel.WebForm).Mode = Jalnora.Common.Mode.Update;
            }
         }
 
@@ -229,9 +229,9 @@ namespace Jalnora.GXplorer.UserControls.QueryViewer.Conversion
         {
             try
             {
-                CommonServices.Output.AddLine("Inspecting WebPanel: " + this.my_webpanel.Name + " for conversion started");
+                CommonServices.Output.AddLine("Inspecting WebPanel: " + this.m_webpanel.Name + " for conversion started");
                 bool myControlConvert = false;
-                WebFormPart form = this.my_webpanel.WebForm;
+                WebFormPart form = this.m_webpanel.WebForm;
                 List<string> list = new List<string>();
                 foreach (IWebTag tag in WebFormHelper.EnumerateWebTag(form))
                 {
@@ -240,11 +240,9 @@ namespace Jalnora.GXplorer.UserControls.QueryViewer.Conversion
                         // Only user controls whose UserControlType is exactly "QueryViewer" are
                         // collected. Their control names drive the commenting-out in
                         // ConvertEventsCode.
-                        if (tag.Properties.GetProperties()["UserControlType"].GetValue(my_webpanel).ToString() == "QueryViewer")
+                        if (tag.Properties.GetProperties()["UserControlType"].GetValue(m_webpanel).ToString() == "QueryViewer")
                         {
-                            list.Add(tag.Properties.GetProperties()["ControlName"].GetValue(my_webpanel).ToString());
-                            OrderedDictionary ordictionary = new OrderedDictionary();
-                            tag.GetProperties((IDictionary)ordictionary);
+                            list.Add(tag.Properties.GetProperties()["ControlName"].GetValue(m_webpanel).ToString());
                             // Property conversion, and with it variable and event conversion,
                             // happens only when this version value is greater than zero.
                             if (QueryViewerVersionResolver.QueryViewerVersion > 0)
@@ -263,30 +261,30 @@ namespace Jalnora.GXplorer.UserControls.QueryViewer.Conversion
                     ConvertEventsCode(list);
                 }
                 // Any one changed part is enough to mark the whole panel for update and save it.
-                if (((Entity)my_webpanel.Events).Mode == Jalnora.Common.Mode.Update || ((Entity)this.my_webpanel.WebForm).Mode == Jalnora.Common.Mode.Update || ((Entity)this.my_webpanel.Variables).Mode == Jalnora.Common.Mode.Update)
+                if (((Entity)m_webpanel.Events).Mode == Jalnora.Common.Mode.Update || ((Entity)this.m_webpanel.WebForm).Mode == Jalnora.Common.Mode.Update || ((Entity)this.m_webpanel.Variables).Mode == Jalnora.Common.Mode.Update)
                 {
                     try
                     {
-                        CommonServices.Output.AddLine("WebPanel: " + this.my_webpanel.Name + "conversion started");
-                        ((Entity)this.my_webpanel).Mode = Jalnora.Common.Mode.Update;
-                        ((Entity)this.my_webpanel).Save();
-                        CommonServices.Output.AddLine("WebPanel: " + this.my_webpanel.Name + "conversion finished successful");
+                        CommonServices.Output.AddLine("WebPanel: " + this.m_webpanel.Name + "conversion started");
+                        ((Entity)this.m_webpanel).Mode = Jalnora.Common.Mode.Update;
+                        ((Entity)this.m_webpanel).Save();
+                        CommonServices.Output.AddLine("WebPanel: " + this.m_webpanel.Name + "conversion finished successful");
                     }
                     catch (Exception e)
                     {
-                        CommonServices.Output.AddErrorLine("WebPanel: " + this.my_webpanel.Name + "can not be coverted because: " + e.Message);
+                        CommonServices.Output.AddErrorLine("WebPanel: " + this.m_webpanel.Name + "can not be coverted because: " + e.Message);
                     }
                 }
                 else
                 {
-                    CommonServices.Output.AddLine("WebPanel: " + this.my_webpanel.Name + " not been converted. No QueryViewer controls are present or the object has already been converted");
+                    CommonServices.Output.AddLine("WebPanel: " + this.m_webpanel.Name + " not been converted. No QueryViewer controls are present or the object has already been converted");
                 }
-                CommonServices.Output.AddLine("Inspecting WebPanel: " + this.my_webpanel.Name + " for conversion finished");
+                CommonServices.Output.AddLine("Inspecting WebPanel: " + this.m_webpanel.Name + " for conversion finished");
                 CommonServices.Output.AddLine("");
             }
             catch (Exception ex)
             {
-                CommonServices.Output.AddLine("Unexpected error in Webpanel: " + this.my_webpanel.Name + " error message: " + ex.Message);
+                CommonServices.Output.AddLine("Unexpected error in Webpanel: " + this.m_webpanel.Name + " error message: " + ex.Message);
             }
         }
 
