@@ -65,7 +65,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
        }
    }
 
-    class AxesResolvers : ResolverBase, IVisibleResolver
+    class AxesResolver : ResolverBase, IVisibleResolver
     {
         public bool IsVisible(IPropertyBag properties)
         {
@@ -214,7 +214,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
    }
 
 
-   class DisableColumnSort : ResolverBase, IVisibleResolver
+   class DisableColumnSortResolver : ResolverBase, IVisibleResolver
    {
        public bool IsVisible(IPropertyBag properties)
        {
@@ -1023,7 +1023,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
                 case "ObjectInfo":
                     return new ObjectInfoResolver();
                 case "DisableColumnSort":
-                    return new DisableColumnSort();
+                    return new DisableColumnSortResolver();
                 case "XAxisTitle":
                     return new XAxisTitleResolver();
                 case "YAxisTitle":
@@ -1039,7 +1039,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
                 case "Parameters":
                     return new ParametersResolver();
                 case "Axes":
-                    return new AxesResolvers();
+                    return new AxesResolver();
                 case "ExternalQueryResult":
                     return new ExternalQueryResultResolver();                
                 case "IsExternalQuery":
