@@ -23,14 +23,14 @@ namespace GeneXus.uc.QueryViewer.Resolvers
 		public static QueryOutputFormat GetDefaultOutputFormat(IPropertyBag properties)
 		{
 			QueryOutputFormat result = null;
-			KBObjectReference propertyValue = GetPropertyValue<KBObjectReference>(properties, "Object");
-			if (propertyValue != null)
+			KBObjectReference objectReference = GetPropertyValue<KBObjectReference>(properties, "Object");
+			if (objectReference != null)
 			{
 				// The model is read without the prefix, unlike the Object reference above.
-				KBObject kBObject = propertyValue.GetKBObject(properties.GetPropertyValue("Model") as KBModel);
-				if (kBObject as QueryObject != null)
+				KBObject kbObject = objectReference.GetKBObject(properties.GetPropertyValue("Model") as KBModel);
+				if (kbObject as QueryObject != null)
 				{
-					result = (kBObject as QueryObject).QueryStructurePart.DefaultOutputFormat;
+					result = (kbObject as QueryObject).QueryStructurePart.DefaultOutputFormat;
 				}
 			}
 			return result;

@@ -10,8 +10,8 @@ namespace GeneXus.uc.QueryViewer.Resolvers
 		/// </summary>
 		public bool GetDefaultValue(IPropertyBag properties, out object value)
 		{
-			KBModel kBModel = (properties as PropertyManager).GetPropertyValue<KBModel>("Model");
-			value = kBModel.GetPropertyValue<string>("ServiceUrl") ?? "";
+			KBModel model = (properties as PropertyManager).GetPropertyValue<KBModel>("Model");
+			value = model.GetPropertyValue<string>("ServiceUrl") ?? "";
 			return true;
 		}
 	}

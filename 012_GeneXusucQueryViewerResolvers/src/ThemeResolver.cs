@@ -22,13 +22,13 @@ namespace GeneXus.uc.QueryViewer.Resolvers
 
 		public bool GetDefaultValue(IPropertyBag properties, out object value)
 		{
-			KBModel kBModel = (properties as PropertyManager).GetPropertyValue<KBModel>("Model");
+			KBModel model = (properties as PropertyManager).GetPropertyValue<KBModel>("Model");
 			// The model must be present here; a missing Model value would throw.
-			KBObjectReference propertyValue = kBModel.GetPropertyValue<KBObjectReference>("Theme");
-			if (propertyValue != null)
+			KBObjectReference themeReference = model.GetPropertyValue<KBObjectReference>("Theme");
+			if (themeReference != null)
 			{
-				KBObject kBObject = propertyValue.GetKBObject(kBModel);
-				value = ((Entity)kBObject).Name;
+				KBObject theme = themeReference.GetKBObject(model);
+				value = ((Entity)theme).Name;
 				return true;
 			}
 			// With no theme on the model the default is an empty string.

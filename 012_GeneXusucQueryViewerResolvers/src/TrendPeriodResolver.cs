@@ -14,10 +14,10 @@ namespace GeneXus.uc.QueryViewer.Resolvers
 		{
 			if (base.CompareFromContext(properties, "UserMode", "1") == 0)
 			{
-				string propertyValue = ResolverHelper.GetPropertyValue<string>(properties, "Type");
+				string type = ResolverHelper.GetPropertyValue<string>(properties, "Type");
 				// Both parts must hold; turning IncludeTrend off hides the setting even for a
 				// Card.
-				return (propertyValue.ToString().ToLower() == "card" || propertyValue.ToString().ToLower() == "default") && ResolverHelper.GetPropertyValue<bool>(properties, "IncludeTrend");
+				return (type.ToString().ToLower() == "card" || type.ToString().ToLower() == "default") && ResolverHelper.GetPropertyValue<bool>(properties, "IncludeTrend");
 			}
 			return true;
 		}

@@ -17,12 +17,12 @@ namespace GeneXus.uc.QueryViewer.Resolvers
 			}
 			if (base.CompareFromContext(properties, "UserMode", "1") == 0)
 			{
-				bool propertyValue = ResolverHelper.GetPropertyValue<bool>(properties, "AutoResize");
-				string propertyValue2 = ResolverHelper.GetPropertyValue<string>(properties, "Type");
-				string propertyValue3 = ResolverHelper.GetPropertyValue<string>(properties, "AutoResizeType");
+				bool autoResize = ResolverHelper.GetPropertyValue<bool>(properties, "AutoResize");
+				string type = ResolverHelper.GetPropertyValue<string>(properties, "Type");
+				string autoResizeType = ResolverHelper.GetPropertyValue<string>(properties, "AutoResizeType");
 				// Shown when auto-resize is off, for Chart types, or when auto-resize is only
 				// vertical; here "Chart" is compared case-sensitively.
-				return !propertyValue || propertyValue2 == "Chart" || (propertyValue && propertyValue3 == "Vertical");
+				return !autoResize || type == "Chart" || (autoResize && autoResizeType == "Vertical");
 			}
 			return true;
 		}

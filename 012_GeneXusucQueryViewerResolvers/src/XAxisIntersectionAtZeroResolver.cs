@@ -18,8 +18,8 @@ namespace GeneXus.uc.QueryViewer.Resolvers
 				{
 					return false;
 				}
-				string propertyValue = ResolverHelper.GetPropertyValue<string>(properties, "Type");
-				return propertyValue.ToString().ToLower() == "chart" || propertyValue.ToString().ToLower() == "default";
+				string type = ResolverHelper.GetPropertyValue<string>(properties, "Type");
+				return type.ToString().ToLower() == "chart" || type.ToString().ToLower() == "default";
 			}
 			return true;
 		}
