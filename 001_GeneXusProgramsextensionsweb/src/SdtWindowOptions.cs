@@ -50,7 +50,7 @@ namespace GeneXus.Programs.extensions.web {
 			{
 				mapper = new Hashtable();
 			}
-			return (string)mapper[value]; ;
+			return (string)mapper[value];
 		}
 #endregion
 
@@ -308,7 +308,7 @@ namespace GeneXus.Programs.extensions.web {
 			{
 				mapper = new Hashtable();
 			}
-			return (string)mapper[value]; ;
+			return (string)mapper[value];
 		}
 #endregion
 
@@ -633,7 +633,7 @@ namespace GeneXus.Programs.extensions.web {
 			{
 				mapper = new Hashtable();
 			}
-			return (string)mapper[value]; ;
+			return (string)mapper[value];
 		}
 #endregion
 
@@ -795,7 +795,7 @@ namespace GeneXus.Programs.extensions.web {
 			{
 				mapper = new Hashtable();
 			}
-			return (string)mapper[value]; ;
+			return (string)mapper[value];
 		}
 #endregion
 

@@ -25,7 +25,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
            if (CompareFromContext(properties, "UserMode", "1") == 0)
            {
                // A chart never shows the auto-resize type, even when auto-resize is on.
-               if (ResolverHelper.GetPropertyValue<string>(properties, "Type").ToString().ToLower() == "chart")
+               if (ResolverHelper.GetPropertyValue<string>(properties, "Type").ToLower() == "chart")
                {
                    return false;
                }
@@ -73,7 +73,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
             // always shown.
             if (CompareFromContext(properties, "UserMode", "1") == 0)
             {
-                return !ResolverHelper.IsExternalQuery(properties); ;
+                return !ResolverHelper.IsExternalQuery(properties);
             }
             else
             {
@@ -100,7 +100,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
                 string pType = ResolverHelper.GetPropertyValue<string>(properties, "Type");
                 // The chart type is shown only for chart or Default outputs, and never for
                 // external queries.
-                return pType.ToString().ToLower() == "chart" || pType.ToString().ToLower() == "default";
+                return pType.ToLower() == "chart" || pType.ToLower() == "default";
             }
             else
             {
@@ -205,8 +205,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
            {
                // Any Type other than Default, Card, PivotTable or Table is handled as a chart, so
                // the render type is the chart type worked out by the helper.
-               string sRenderType = ResolverHelper.GetChartType(properties);               
-               value = sRenderType;
+               value = ResolverHelper.GetChartType(properties);
                return true;
            }
            return true;
@@ -223,7 +222,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
                var pType = ResolverHelper.GetPropertyValue<string>(properties, "Type");
                // The column sort switch is hidden only for charts; Default is already covered by
                // the first test.
-               return (pType.ToString().ToLower() != "chart" || pType.ToString().ToLower() == "default");
+               return (pType.ToLower() != "chart" || pType.ToLower() == "default");
            }
            else
            {
@@ -295,7 +294,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
                var pType = ResolverHelper.GetPropertyValue<string>(properties, "Type");
                // Paging applies to pivot tables, tables and Default only; cards and charts hide
                // it.
-               return (pType.ToString().ToLower() == "pivottable" || pType.ToString().ToLower() == "table" || pType.ToString().ToLower() == "default");
+               return (pType.ToLower() == "pivottable" || pType.ToLower() == "table" || pType.ToLower() == "default");
            }
            else
            {
@@ -380,7 +379,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
                var pType = ResolverHelper.GetPropertyValue<string>(properties, "Type");
                // Max/min, sparkline, trend and orientation settings apply only to card or Default
                // outputs.
-               return (pType.ToString().ToLower() == "card" || pType.ToString().ToLower() == "default");
+               return (pType.ToLower() == "card" || pType.ToLower() == "default");
            }
            else
            {
@@ -415,7 +414,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
            if (CompareFromContext(properties, "UserMode", "1") == 0)
            {
                var pType = ResolverHelper.GetPropertyValue<string>(properties, "Type");
-               return (pType.ToString().ToLower() == "card"  || pType.ToString().ToLower() == "default");
+               return (pType.ToLower() == "card"  || pType.ToLower() == "default");
            }
            else
            {
@@ -451,7 +450,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
            if (CompareFromContext(properties, "UserMode", "1") == 0)
            {
                var pType = ResolverHelper.GetPropertyValue<string>(properties, "Type");
-               return (pType.ToString().ToLower() == "card" || pType.ToString().ToLower() == "default");
+               return (pType.ToLower() == "card" || pType.ToLower() == "default");
            }
            else
            {
@@ -672,7 +671,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
            if (CompareFromContext(properties, "UserMode", "1") == 0)
            {
                var pType = ResolverHelper.GetPropertyValue<string>(properties, "Type");
-               return (pType.ToString().ToLower() == "card" || pType.ToString().ToLower() == "default");
+               return (pType.ToLower() == "card" || pType.ToLower() == "default");
            }
            else
            {
@@ -715,7 +714,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
                var pPaging = ResolverHelper.GetPropertyValue<bool>(properties, "Paging");
                // Page size only matters for table-like outputs with paging on, so both conditions
                // must hold. That is why Paging is listed as a dependency.
-               return ((pType.ToString().ToLower() == "pivottable" || pType.ToString().ToLower() == "table" || pType.ToString().ToLower() == "default") && pPaging);
+               return ((pType.ToLower() == "pivottable" || pType.ToLower() == "table" || pType.ToLower() == "default") && pPaging);
            }
            else
            {
@@ -754,7 +753,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
         {
             if (CompareFromContext(properties, "UserMode", "1") == 0)
             {
-                return !ResolverHelper.IsExternalQuery(properties); ;
+                return !ResolverHelper.IsExternalQuery(properties);
             }
             else
             {
@@ -781,7 +780,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
                 var pType = ResolverHelper.GetPropertyValue<string>(properties, "Type");
                 // Plot series is shown only for chart or Default outputs and never for external
                 // queries.
-                return (pType.ToString().ToLower() == "chart" || pType.ToString().ToLower() == "default");
+                return (pType.ToLower() == "chart" || pType.ToLower() == "default");
             }
             else
             {

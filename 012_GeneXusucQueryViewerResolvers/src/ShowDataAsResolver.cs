@@ -17,7 +17,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
 			{
 				string type = ResolverHelper.GetType(properties);
 				// Comparison is case-insensitive; a null Type would throw here.
-				return type.ToString().ToLower() == "card" || type.ToString().ToLower() == "default";
+				return type.ToLower() == "card" || type.ToLower() == "default";
 			}
 			return true;
 		}

@@ -20,7 +20,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
 				}
 				string type = ResolverHelper.GetType(properties);
 				// Comparison is case-insensitive, so "PivotTable" and "pivottable" both match.
-				return type.ToString().ToLower() == "pivottable" || type.ToString().ToLower() == "default";
+				return type.ToLower() == "pivottable" || type.ToLower() == "default";
 			}
 			return true;
 		}

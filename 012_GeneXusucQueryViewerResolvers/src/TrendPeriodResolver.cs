@@ -17,7 +17,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
 				string type = ResolverHelper.GetPropertyValue<string>(properties, "Type");
 				// Both parts must hold; turning IncludeTrend off hides the setting even for a
 				// Card.
-				return (type.ToString().ToLower() == "card" || type.ToString().ToLower() == "default") && ResolverHelper.GetPropertyValue<bool>(properties, "IncludeTrend");
+				return (type.ToLower() == "card" || type.ToLower() == "default") && ResolverHelper.GetPropertyValue<bool>(properties, "IncludeTrend");
 			}
 			return true;
 		}

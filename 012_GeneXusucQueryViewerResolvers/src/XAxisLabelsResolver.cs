@@ -20,7 +20,7 @@ namespace GeneXus.uc.QueryViewer.Resolvers
 					return false;
 				}
 				string type = ResolverHelper.GetPropertyValue<string>(properties, "Type");
-				return type.ToString().ToLower() == "chart" || type.ToString().ToLower() == "default";
+				return type.ToLower() == "chart" || type.ToLower() == "default";
 			}
 			return true;
 		}
