@@ -210,16 +210,13 @@ namespace GeneXus.uc.QueryViewer
             WriteDIVTextCSSRule("PivotTable", "DialogTitle", "pivottable", ".oat_winrect_title", style, styleName, writer, forDesigner);
         }
 
-        /// <summary>
-        /// Opacity examples: 25 with scale 2 is 0.25, 5 with scale 2 is 0.05, One is 1.
-        /// </summary>
         private static void WriteTableMainColorCSSRules(string styleName, TextWriter writer, string mainColor)
         {
             decimal opacity1 = Decimal.One;
-            decimal opacity25 = new decimal(25, 0, 0, false, 2);
-            decimal opacity2 = new decimal(5, 0, 0, false, 2);
+            decimal opacity25 = 0.25m;
+            decimal opacity5 = 0.05m;
 
-            WriteMainColorBackgroundCSSRule("table", ".oatgrid .even", styleName, writer, mainColor, opacity2);
+            WriteMainColorBackgroundCSSRule("table", ".oatgrid .even", styleName, writer, mainColor, opacity5);
             WriteMainColorBackgroundCSSRule("table", ".oatgrid_top_div, .pivot_pag_div", styleName, writer, mainColor, opacity25);
             WriteMainColorBackgroundCSSRule("table", ".oatgrid .header_value, .oat_winrect_title", styleName, writer, mainColor, opacity1);
 
@@ -231,10 +228,10 @@ namespace GeneXus.uc.QueryViewer
         private static void WritePivotTableMainColorCSSRules(string styleName, TextWriter writer, string mainColor)
         {
             decimal opacity1 = Decimal.One;
-            decimal opacity25 = new decimal(25, 0, 0, false, 2);
-            decimal opacity15 = new decimal(15, 0, 0, false, 2);
-            // 2 with scale 2 is 0.02, lighter than the table's 0.05 for even rows.
-            decimal opacity2 = new decimal(2, 0, 0, false, 2);
+            decimal opacity25 = 0.25m;
+            decimal opacity15 = 0.15m;
+            // Lighter than the table's 0.05 for even rows.
+            decimal opacity2 = 0.02m;
 
             WriteMainColorBackgroundCSSRule("pivottable", ".pivot_table th.h2subtitle, .pivot_table td.gtotal", styleName, writer, mainColor, opacity2);
             WriteMainColorBackgroundCSSRule("pivottable", ".pivot_table th.subtitleFirstLevel, .pivot_table td.firstlevelvalue", styleName, writer, mainColor, opacity15);
@@ -410,10 +407,10 @@ namespace GeneXus.uc.QueryViewer
             if (!String.IsNullOrWhiteSpace(mainColor))
             {
                 string fillColor = "";
-                System.Drawing.Color fillColorToHex = System.Drawing.ColorTranslator.FromHtml(mainColor);
+                System.Drawing.Color color = System.Drawing.ColorTranslator.FromHtml(mainColor);
                 // For applying opacity while using 'rgba' browsers use dots and no commas for decimals (in any language)
                 string fillOpacity = opacity.ToString().Replace(",", ".");
-                fillColor = "rgba(" + fillColorToHex.R.ToString() + "," + fillColorToHex.G.ToString() + "," + fillColorToHex.B.ToString() + "," + fillOpacity + ")";
+                fillColor = "rgba(" + color.R.ToString() + "," + color.G.ToString() + "," + color.B.ToString() + "," + fillOpacity + ")";
                 string fullSelector = GetFullSelector(styleName, outputType, selector, true);
                 Dictionary<string, string> properties = new Dictionary<string, string>();
                 properties.Add("background-color", fillColor);
